@@ -1,0 +1,21 @@
+namespace Facebook.Unity.Example
+{
+    using UnityEngine;
+
+    internal class AppLinks : MenuBase
+    {
+        protected override void GetGui()
+        {
+            if (Button("Get App Link"))
+            {
+                FB.GetAppLink(this.HandleResult);
+            }
+
+            // The deferred app-link fetch is offered only on mobile platforms.
+            if (Constants.IsMobile && Button("Fetch Deferred App Link"))
+            {
+                FB.Mobile.FetchDeferredAppLinkData(this.HandleResult);
+            }
+        }
+    }
+}
