@@ -43,6 +43,7 @@ public static class Host
 		}
 		string rest = line.Trim ().Substring (words [0].Length).Trim ();
 		try {
+			Runtime.Starts ();
 			switch (words [0]) {
 			case "wait":
 				for (int i = (int)Math.Round (float.Parse (rest, CultureInfo.InvariantCulture) / Runtime.Step); i > 0 && !Runtime.quit; i--) {

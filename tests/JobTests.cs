@@ -77,9 +77,9 @@ public class JobTests
 		Assert.Equal ("Garage", Runtime.scene);
 		Then ("click GoButton");
 		Assert.Equal ("LevelSelect", Runtime.scene);
-		Then ("wait 0.1", "click BackButton", "wait 0.1");
+		Then ("click BackButton");
 		Assert.Equal ("Garage", Runtime.scene);
-		Then ("click BackButton", "wait 0.1", "click CreditsButton");
+		Then ("click BackButton", "click CreditsButton");
 		Assert.Equal ("Home", Runtime.scene);
 		AssertShown (true, "PopupCredits");
 		AssertShown (false, "PanelMain");
@@ -163,7 +163,7 @@ public class JobTests
 		Run ("wait 3", "click SettingsButton", "click TouchControlButton");
 		Assert.Equal (Color.green, Get<UIButton> ("TouchControlButton").defaultColor);
 		Assert.Equal (Color.white, Get<UIButton> ("TiltControlButton").defaultColor);
-		Then ("click SettingsBackButton", "click PlayButton", "wait 0.1", "click GoButton", "load Level1", "wait 2");
+		Then ("click SettingsBackButton", "click PlayButton", "click GoButton", "load Level1", "wait 2");
 		Assert.True (Car.mobileController);
 		Assert.Equal (RCCCarControllerV2.MobileGUIType.NGUIController, Car._mobileControllerType);
 		Assert.False (Car.useAccelerometerForSteer);
@@ -187,7 +187,7 @@ public class JobTests
 	[Fact]
 	public void LevelStartsWithVehicleCameraPaintAndHint ()
 	{
-		Run ("wait 3", "click PlayButton", "wait 0.1", "click NextColorButton", "click GoButton", "load Level1", "wait 1");
+		Run ("wait 3", "click PlayButton", "click NextColorButton", "click GoButton", "load Level1", "wait 1");
 		Assert.Equal ("Level1", Get<UILabel> ("LevelNameLabel").text);
 		Assert.Equal ("Pick up the Waiting Passenger!", Get<UILabel> ("MessageLabel").text);
 		AssertShown (false, "HealthBar1");

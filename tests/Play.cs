@@ -10,7 +10,7 @@ using Xunit;
 static class Play
 {
 	public static readonly string[] ToHome = { "wait 3" };
-	public static readonly string[] ToLevel = { "wait 3", "click PlayButton", "wait 0.1", "click GoButton", "load Level1", "wait 2" };
+	public static readonly string[] ToLevel = { "wait 3", "click PlayButton", "click GoButton", "load Level1", "wait 2" };
 
 	public static void Run (params string[] commands)
 	{

@@ -111,7 +111,7 @@ public class RuleTests
 	[Fact]
 	public void VehiclesAndPaintWrapBothWaysAndPaintIsSaved ()
 	{
-		Run ("wait 3", "click PlayButton", "wait 0.1", "send GarageManager LoadPrevVeh");
+		Run ("wait 3", "click PlayButton", "send GarageManager LoadPrevVeh");
 		Assert.NotNull (Find ("Vehicle2(Clone)"));
 		Then ("send GarageManager LoadNextVeh");
 		Assert.NotNull (Find ("Vehicle1(Clone)"));
@@ -143,7 +143,7 @@ public class RuleTests
 	{
 		Run (ToHome);
 		PlayerPrefs.SetInt (GameData.PREFS_MUSIC_STATE, music);
-		Then ("click PlayButton", "wait 0.1", "load Level1", "wait 2");
+		Then ("click PlayButton", "load Level1", "wait 2");
 		AudioListener listener = Get<AudioListener> ("MainCamera");
 		Assert.Equal (music == 1, listener.enabled);
 		listener.enabled = false;

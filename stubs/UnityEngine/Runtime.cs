@@ -155,14 +155,8 @@ namespace UnityEngine
 			frame++;
 			Time.deltaTime = Step * Time.timeScale;
 			Time.time += Time.deltaTime;
-			List<MonoBehaviour> live = objects.Where (go => go.activeInHierarchy).SelectMany (go => go.components.OfType<MonoBehaviour> ()).ToList ();
-			foreach (MonoBehaviour b in live) {
-				if (Alive (b) && !b.started) {
-					b.started = true;
-					Send (b, "Start");
-				}
-			}
-			foreach (MonoBehaviour b in live) {
+			Starts ();
+			foreach (MonoBehaviour b in Live ()) {
 				if (Alive (b) && b.started) {
 					Send (b, "Update");
 				}
@@ -173,6 +167,24 @@ namespace UnityEngine
 				}
 			}
 			Input.keys.Clear ();
+		}
+
+		static List<MonoBehaviour> Live ()
+		{
+			return objects.Where (go => go.activeInHierarchy).SelectMany (go => go.components.OfType<MonoBehaviour> ()).ToList ();
+		}
+
+		/// <summary>
+		/// Start for each live component that has not started, as a frame runs it before any input.
+		/// </summary>
+		public static void Starts ()
+		{
+			foreach (MonoBehaviour b in Live ()) {
+				if (Alive (b) && !b.started) {
+					b.started = true;
+					Send (b, "Start");
+				}
+			}
 		}
 
 		public static void StartCoroutine (MonoBehaviour owner, IEnumerator steps)
