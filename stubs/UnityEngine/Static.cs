@@ -8,7 +8,7 @@ namespace UnityEngine
 {
 	public enum KeyCode
 	{
-		None, Escape, H, C
+		Escape, H, C
 	}
 
 	public static class Input
