@@ -90,8 +90,8 @@ public static class Host
 
 	static GameObject Active (string name)
 	{
-		GameObject go = Runtime.objects.FirstOrDefault (o => o.name == name && o.activeInHierarchy);
-		if (go == null) {
+		GameObject go = Find (name);
+		if (go == null || !go.activeInHierarchy) {
 			throw new ArgumentException ("no active object " + name);
 		}
 		return go;

@@ -140,7 +140,7 @@ namespace UnityEngine
 
 		public static void SendAll (string name, params object[] args)
 		{
-			foreach (Component c in objects.Where (go => go.activeInHierarchy).SelectMany (go => go.components).ToList ()) {
+			foreach (Component c in Object.FindObjectsOfType<Component> ()) {
 				if (Alive (c)) {
 					Send (c, name, args);
 				}
@@ -169,9 +169,9 @@ namespace UnityEngine
 			Input.keys.Clear ();
 		}
 
-		static List<MonoBehaviour> Live ()
+		static MonoBehaviour[] Live ()
 		{
-			return objects.Where (go => go.activeInHierarchy).SelectMany (go => go.components.OfType<MonoBehaviour> ()).ToList ();
+			return Object.FindObjectsOfType<MonoBehaviour> ();
 		}
 
 		/// <summary>
