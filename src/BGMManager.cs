@@ -14,12 +14,13 @@ public class BGMManager : MonoBehaviour
 
 	void Awake ()
 	{
-		// The first instance is kept, but every copy is marked to persist across scene loads.
+		// The first instance is kept across scene loads; a copy from a reloaded scene is destroyed.
 		if (instance == null) {
 			instance = this;
+			DontDestroyOnLoad (this);
+		} else {
+			Destroy (gameObject);
 		}
-		
-		DontDestroyOnLoad (this);
 	}
 
 	public void PlayGameIntroOnce ()

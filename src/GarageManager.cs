@@ -127,13 +127,8 @@ public class GarageManager : MonoBehaviour {
         {
             curVehProp.vehMaterial.mainTexture = curVehProp.vehTextures[currentColorId - 1];
         }
-        // Rebuilds the saved colour array from prefab defaults, so only the shown vehicle keeps
-        // its chosen colour; others are reset.
-        int[] allColors = new int[PlayerVehicles.Length];
-        for (int i = 0; i < PlayerVehicles.Length; i++)
-        {
-            allColors[i] = PlayerVehicles[i].GetComponent<MyVehicleProp>().colorId;
-        }
+        // Updates the shown vehicle's entry in the saved colour array; the others keep theirs.
+        int[] allColors = PlayerPrefsX.GetIntArray(GameData.PREFS_VEH_COLOR);
         allColors[currentVehId - 1] = currentColorId;
         PlayerPrefsX.SetIntArray(GameData.PREFS_VEH_COLOR, allColors);
     }
@@ -154,11 +149,7 @@ public class GarageManager : MonoBehaviour {
         {
             curVehProp.vehMaterial.mainTexture = curVehProp.vehTextures[currentColorId - 1];
         }
-        int[] allColors = new int[PlayerVehicles.Length];
-        for (int i = 0; i < PlayerVehicles.Length; i++)
-        {
-            allColors[i] = PlayerVehicles[i].GetComponent<MyVehicleProp>().colorId;
-        }
+        int[] allColors = PlayerPrefsX.GetIntArray(GameData.PREFS_VEH_COLOR);
         allColors[currentVehId - 1] = currentColorId;
         PlayerPrefsX.SetIntArray(GameData.PREFS_VEH_COLOR, allColors);
     }

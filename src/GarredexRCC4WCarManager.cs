@@ -109,13 +109,13 @@ public class GarredexRCC4WCarManager : MonoBehaviour {
 		if(RCCCarControllerV2.isReady)
 			AutoReset();
 
-		if (Input.GetKeyDown (KeyCode.H)) {
+		if (playerVeh && Input.GetKeyDown (KeyCode.H)) {
 			if(vfxObj)
 			VFXManager.instance.PlayHorn();
 			PlayAnim ("Horn");
 		}
 
-		if (Input.GetKeyDown (KeyCode.C)) {
+		if (playerVeh && Input.GetKeyDown (KeyCode.C)) {
 			if(vfxObj)
 				VFXManager.instance.PlayButton();
 			ChangeCam ();

@@ -36,6 +36,6 @@ public class SplashScript : MonoBehaviour
 		
 		yield return new WaitForSeconds (Delay);
 
-		MadLevelManager.MadLevel.LoadLevelByName ("Home");
+		MadLevelManager.MadLevel.LoadLevelByName (LevelName);
 	}
 }

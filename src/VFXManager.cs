@@ -7,15 +7,16 @@ public class VFXManager : MonoBehaviour
 	public AudioClip hornClip;
 
 	/// <summary>
-	/// Same first-instance rule as BGMManager; each copy persists across scenes.
+	/// Same first-instance rule as BGMManager: only the first persists across scenes.
 	/// </summary>
 	void Awake ()
 	{
 		if (instance == null) {
 			instance = this;
+			DontDestroyOnLoad (this);
+		} else {
+			Destroy (gameObject);
 		}
-		
-		DontDestroyOnLoad (this);
 	}
 
 	//--------------------------------

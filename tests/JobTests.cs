@@ -18,6 +18,8 @@ public class JobTests
 		Assert.Equal ("Splash", Runtime.scene);
 		Then ("wait 0.4");
 		Assert.Equal ("Home", Runtime.scene);
+		Then ("load Splash", "wait 0.1");
+		Assert.Single (Object.FindObjectsOfType<BGMManager> ());
 	}
 
 	[Fact]
@@ -182,6 +184,8 @@ public class JobTests
 		Then ("send GarageManager LoadNextVeh");
 		Assert.NotNull (Find ("Vehicle2(Clone)"));
 		Assert.Null (Find ("Vehicle1(Clone)"));
+		Then ("click NextColorButton");
+		Assert.Equal (new[] { 2, 3 }, PlayerPrefsX.GetIntArray (GameData.PREFS_VEH_COLOR));
 	}
 
 	[Fact]

@@ -113,14 +113,14 @@ public class RuleTests
 	{
 		Run ("wait 3", "click PlayButton", "send GarageManager LoadPrevVeh");
 		Assert.NotNull (Find ("Vehicle2(Clone)"));
-		Then ("send GarageManager LoadNextVeh");
+		Then ("click NextColorButton", "send GarageManager LoadNextVeh");
 		Assert.NotNull (Find ("Vehicle1(Clone)"));
 		Then ("click PrevColorButton");
 		Assert.Equal ("Vehicle1 yellow paint", Get<MyVehicleProp> ("Vehicle1(Clone)").vehMaterial.mainTexture.name);
-		Assert.Equal (new[] { 3, 2 }, PlayerPrefsX.GetIntArray (GameData.PREFS_VEH_COLOR));
+		Assert.Equal (new[] { 3, 3 }, PlayerPrefsX.GetIntArray (GameData.PREFS_VEH_COLOR));
 		Then ("click NextColorButton");
 		Assert.Equal ("Vehicle1 red paint", Get<MyVehicleProp> ("Vehicle1(Clone)").vehMaterial.mainTexture.name);
-		Assert.Equal (new[] { 1, 2 }, PlayerPrefsX.GetIntArray (GameData.PREFS_VEH_COLOR));
+		Assert.Equal (new[] { 1, 3 }, PlayerPrefsX.GetIntArray (GameData.PREFS_VEH_COLOR));
 	}
 
 	[Theory]
