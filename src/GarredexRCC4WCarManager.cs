@@ -20,8 +20,8 @@ public class GarredexRCC4WCarManager : MonoBehaviour {
 	GameObject Passenger;
 	Vector3 passengerInitPos;
 	Quaternion passengerInitRot;
-	Vector3 lasResetPos;
-	Quaternion lasResetRot;
+	Vector3 lastResetPos;
+	Quaternion lastResetRot;
 	float resetTime;
 	public UILabel labelMsg;
 	bool isPassengerPicked;
@@ -78,8 +78,8 @@ public class GarredexRCC4WCarManager : MonoBehaviour {
 		levelName.text = MadLevelManager.MadLevel.currentLevelName.ToString ();
 		resetTime = 0;
 		Passenger = GameObject.FindGameObjectWithTag ("passenger");
-		lasResetPos = initRef.transform.position;
-		lasResetRot = initRef.transform.rotation;
+		lastResetPos = initRef.transform.position;
+		lastResetRot = initRef.transform.rotation;
 		// Starts the camera 10 units up and 10 units along z from the spawn point; ResetLevel
 		// repeats this.
 		Cam.transform.position = initRef.transform.position+new Vector3(0,10,10);
@@ -185,8 +185,8 @@ public class GarredexRCC4WCarManager : MonoBehaviour {
 		healthbars [0].SetActive (true);
 		healthbars [1].SetActive (true);
 		healthbars [2].SetActive (true);
-		lasResetPos = initRef.transform.position;
-		lasResetRot = initRef.transform.rotation;
+		lastResetPos = initRef.transform.position;
+		lastResetRot = initRef.transform.rotation;
 		StartCoroutine (DelayAndPos ());
 		// Detach the passenger first, otherwise it would stay parented to the vehicle.
 		Passenger.transform.parent = null;
@@ -326,8 +326,8 @@ public class GarredexRCC4WCarManager : MonoBehaviour {
 	}
 
 	public void SetLastResetPoint(Vector3 pos, Quaternion rot){
-		lasResetPos = pos;
-		lasResetRot = rot;
+		lastResetPos = pos;
+		lastResetRot = rot;
 	}
 
 	/// <summary>
@@ -349,8 +349,8 @@ public class GarredexRCC4WCarManager : MonoBehaviour {
 	IEnumerator ResetVehToPrevPos(){
 		RCCCarControllerV2.isReady = false;
 		playerVeh.GetComponent<Rigidbody> ().isKinematic = true;
-		playerVeh.transform.position = lasResetPos;
-		playerVeh.transform.rotation = lasResetRot;
+		playerVeh.transform.position = lastResetPos;
+		playerVeh.transform.rotation = lastResetRot;
 		yield return new WaitForSeconds (1);
 		playerVeh.GetComponent<Rigidbody> ().isKinematic = false;
 		RCCCarControllerV2.isReady = true;

@@ -17,14 +17,14 @@ public class RateMeManager : MonoBehaviour
 		int isRated = PlayerPrefs.GetInt (GameData.PREFS_IS_RATED, 0);
 
 		// Counts every Start of this component, whether or not a prompt follows.
-		int palyedCnt = PlayerPrefs.GetInt (GameData.PREFS_PLAYED_CNT, 0);
-		palyedCnt++;
-		PlayerPrefs.SetInt (GameData.PREFS_PLAYED_CNT, palyedCnt);
+		int playedCnt = PlayerPrefs.GetInt (GameData.PREFS_PLAYED_CNT, 0);
+		playedCnt++;
+		PlayerPrefs.SetInt (GameData.PREFS_PLAYED_CNT, playedCnt);
 
 		int randomVal = Random.Range (0, 10);
 
 		// Needs the fourth start or later and randomVal 6–9 (4 of 0–9, so 40%), until rated.
-		if (isRated == 0 && (palyedCnt > 3) && (randomVal > 5)) {
+		if (isRated == 0 && (playedCnt > 3) && (randomVal > 5)) {
 			StartCoroutine (RatePopUp ());
 		} 
 	}
