@@ -44,7 +44,7 @@ public class GarageManager : MonoBehaviour {
     {
         // The default of 1 selects the first vehicle when nothing has been saved yet.
         int curSelVehId = PlayerPrefs.GetInt(GameData.PREFS_CUR_SEL_VEH, 1);
-        playerVeh = Instantiate(PlayerVehicles[curSelVehId - 1]) as GameObject; //instantiate player vehicle
+        playerVeh = Instantiate(PlayerVehicles[curSelVehId - 1]); //instantiate player vehicle
         playerVeh.transform.position = vehInitPos;
         playerVeh.transform.rotation = vehInitRot;
 
@@ -74,7 +74,7 @@ public class GarageManager : MonoBehaviour {
         {
             Destroy(playerVeh);
         }
-        playerVeh = Instantiate(PlayerVehicles[currentVehId - 1]) as GameObject; //instantiate player vehicle
+        playerVeh = Instantiate(PlayerVehicles[currentVehId - 1]); //instantiate player vehicle
         playerVeh.transform.position = vehInitPos;
         playerVeh.transform.rotation = vehInitRot;
         LoadCurrentVehSpecs(currentVehId);
@@ -99,7 +99,7 @@ public class GarageManager : MonoBehaviour {
         {
             Destroy(playerVeh);
         }
-        playerVeh = Instantiate(PlayerVehicles[currentVehId - 1]) as GameObject; //instantiate player vehicle
+        playerVeh = Instantiate(PlayerVehicles[currentVehId - 1]); //instantiate player vehicle
         playerVeh.transform.position = vehInitPos;
         playerVeh.transform.rotation = vehInitRot;
         LoadCurrentVehSpecs(currentVehId);
