@@ -134,14 +134,14 @@ public class GarredexRCC4WCarManager : MonoBehaviour {
 			playerVeh.GetComponent<RCCCarControllerV2> ().mobileController = false;
 			playerVeh.GetComponent<RCCCarControllerV2> ().useAccelerometerForSteer = false;
 			playerVeh.GetComponent<RCCCarControllerV2> ().steeringWheelControl = false;
-		} else if (controlMode == 2) {
+		} else if (controlMode == GameData.CTRL_TOUCH) {
 			PanelControls.SetActive (true);
 			playerVeh.GetComponent<RCCCarControllerV2> ().mobileController =true;
 			playerVeh.GetComponent<RCCCarControllerV2> ()._mobileControllerType = RCCCarControllerV2.MobileGUIType.NGUIController;
 			playerVeh.GetComponent<RCCCarControllerV2> ().useAccelerometerForSteer = false;
 			playerVeh.GetComponent<RCCCarControllerV2> ().steeringWheelControl = false;
 			
-		} else if (controlMode == 3) {
+		} else if (controlMode == GameData.CTRL_TILT) {
 			PanelControls.SetActive (true);
 			playerVeh.GetComponent<RCCCarControllerV2> ().mobileController =true;
 			playerVeh.GetComponent<RCCCarControllerV2> ()._mobileControllerType = RCCCarControllerV2.MobileGUIType.NGUIController;
