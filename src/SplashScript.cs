@@ -27,7 +27,7 @@ public class SplashScript : MonoBehaviour
 	{
 		float i = 0;
 		// Alpha equals elapsed seconds; with Delay 1, that is about a 1s fade plus a 1s hold
-		// before Home loads.
+		// before LevelName loads.
 		while (i < Delay) {
 			textureSplash.alpha = i;
 			yield return null;
